@@ -101,14 +101,14 @@ namespace DVD_Cover
         public static string GetCoverFile()
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            path += @"\biu software\DVDCover";
+            path = Path.Combine(path, "biu software", "DVDCover");
             if (!System.IO.Directory.Exists(path))
             {
                 System.IO.Directory.CreateDirectory(path);
             }
             string language = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
             string fileName = "cover." + language + ".xml";
-            string targetFile = path + @"\" + fileName;
+            string targetFile = Path.Combine(path, fileName);
 
 
             // On first use for a language, the bundled file is copied from the current working
@@ -130,14 +130,14 @@ namespace DVD_Cover
         public static void Initialize()
         {
             string path;
-            path = Application.StartupPath + @"\back" + ResourceString.PfadLanguage;
+            path = Path.Combine(Application.StartupPath, "back" + ResourceString.PfadLanguage);
             // The same Image objects go both to the template controls and to the static Cover
             // fields, so both always show the same pictures. Image.FromFile keeps each file open
             // while its image is in use.
-            Image back = Image.FromFile(path + @"\Back.gif", false);
-            Image side = Image.FromFile(path + @"\Side.gif", false);
-            Image front = Image.FromFile(path + @"\Front.gif", false);
-            Image single = Image.FromFile(path + @"\Single.gif", false);
+            Image back = Image.FromFile(Path.Combine(path, "Back.gif"), false);
+            Image side = Image.FromFile(Path.Combine(path, "Side.gif"), false);
+            Image front = Image.FromFile(Path.Combine(path, "Front.gif"), false);
+            Image single = Image.FromFile(Path.Combine(path, "Single.gif"), false);
             Global.mama.controlVorlage.controlMultiple.pictureBack.Image = back;
             Global.mama.controlVorlage.controlMultiple.pictureSide.Image = side;
             Global.mama.controlVorlage.controlMultiple.pictureFront.Image = front;
