@@ -194,10 +194,12 @@ using System.Drawing.Imaging;
 
 			Image img;
 
+			// Each picture is stretched over its whole rectangle. The overload without a source
+			// rectangle is used because Mono's printer graphics scale the other one by 100/72.
 			img = Global.mama.controlVorlage.controlSingle.pictureFront.Image;
 			if(!Global.currentCover.IsMultiple()) {
 				Rectangle rect = new Rectangle(rectLeft, rectTop, width, height);
-				g.DrawImage(img, rect, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
+				g.DrawImage(img, rect);
 				g.DrawRectangle(new Pen(Color.LightGray), rect);
 			} else {
 				int backWidth = (int) (Global.currentCover.back / 0.254);
@@ -215,15 +217,15 @@ using System.Drawing.Imaging;
 				// A panel whose picture is still the shared placeholder image is not printed, so
 				// only its grey outline appears.
 				if(img != Cover.SideImage)
-					g.DrawImage(img, rect2, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
+					g.DrawImage(img, rect2);
 
 				img = Global.mama.controlVorlage.controlMultiple.pictureBack.Image;
 				if(img != Cover.BackImage)
-					g.DrawImage(img, rect1, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
+					g.DrawImage(img, rect1);
 
 				img = Global.mama.controlVorlage.controlMultiple.pictureFront.Image;
 				if(img != Cover.FrontImage)
-					g.DrawImage(img, rect3, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
+					g.DrawImage(img, rect3);
 
 				g.DrawRectangle(new Pen(Color.LightGray), rect2);
 				g.DrawRectangle(new Pen(Color.LightGray), rect1);
