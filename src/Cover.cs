@@ -101,55 +101,60 @@ using System.Drawing.Imaging;
 			FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			BinaryReader r = new BinaryReader(fs);
 
-			Cover cover = new Cover();
-			cover.fileVersion = r.ReadString();
-			cover.name = r.ReadString();
-			// The multiple label is written as text for readers of the file. It is skipped here
-			// because IsMultiple derives the same fact from side and back.
-			r.ReadString(); // Multiple
-			cover.height = r.ReadInt32();
-			cover.front = r.ReadInt32();
-			cover.side = r.ReadInt32();
-			cover.back = r.ReadInt32();
-			// The format line is only added to the list when no matching entry can be selected.
-			// The second select then finds either the existing entry or the one just added.
-			if(!Global.SelectCover(cover.ToString())) {
-				Global.mama.Add(cover.ToString(), Tabelle.Cover);
-			} // if
-			Global.SelectCover(cover.ToString());
-			// The number of pictures read must follow the same multiple test that Save used, or
-			// the stream gets out of step. That means three pictures for a multiple cover and one
-			// for a single cover.
-			if(cover.IsMultiple()) {
-				Global.mama.controlVorlage.controlMultiple.pictureFront.Image = ReadImage(r);
-				Global.mama.controlVorlage.controlMultiple.pictureSide.Image = ReadImage(r);
-				Global.mama.controlVorlage.controlMultiple.pictureBack.Image = ReadImage(r);
-			} else
-				Global.mama.controlVorlage.controlSingle.pictureFront.Image = ReadImage(r);
-
-			r.Close();
-			fs.Close();
+			try {
+				Cover cover = new Cover();
+				cover.fileVersion = r.ReadString();
+				cover.name = r.ReadString();
+				// The multiple label is written as text for readers of the file. It is skipped here
+				// because IsMultiple derives the same fact from side and back.
+				r.ReadString(); // Multiple
+				cover.height = r.ReadInt32();
+				cover.front = r.ReadInt32();
+				cover.side = r.ReadInt32();
+				cover.back = r.ReadInt32();
+				// The format line is only added to the list when no matching entry can be selected.
+				// The second select then finds either the existing entry or the one just added.
+				if(!Global.SelectCover(cover.ToString())) {
+					Global.mama.Add(cover.ToString(), Tabelle.Cover);
+				} // if
+				Global.SelectCover(cover.ToString());
+				// The number of pictures read must follow the same multiple test that Save used, or
+				// the stream gets out of step. That means three pictures for a multiple cover and one
+				// for a single cover.
+				if(cover.IsMultiple()) {
+					Global.mama.controlVorlage.controlMultiple.pictureFront.Image = ReadImage(r);
+					Global.mama.controlVorlage.controlMultiple.pictureSide.Image = ReadImage(r);
+					Global.mama.controlVorlage.controlMultiple.pictureBack.Image = ReadImage(r);
+				} else
+					Global.mama.controlVorlage.controlSingle.pictureFront.Image = ReadImage(r);
+			} finally {
+				r.Close();
+				fs.Close();
+			} // try
 		} // Open
 
 		public void Save(string filename) {
 			FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
 			BinaryWriter w = new BinaryWriter(fs);
-			fileVersion = "fileVersion-1";
-			w.Write(fileVersion);
-			w.Write(name);
-			w.Write(Multiple);
-			w.Write(height);
-			w.Write(front);
-			w.Write(side);
-			w.Write(back);
-			if(IsMultiple()) {
-				WriteImage(w, Global.mama.controlVorlage.controlMultiple.pictureFront.Image);
-				WriteImage(w, Global.mama.controlVorlage.controlMultiple.pictureSide.Image);
-				WriteImage(w, Global.mama.controlVorlage.controlMultiple.pictureBack.Image);
-			} else
-				WriteImage(w, Global.mama.controlVorlage.controlSingle.pictureFront.Image);
-			w.Close();
-			fs.Close();
+			try {
+				fileVersion = "fileVersion-1";
+				w.Write(fileVersion);
+				w.Write(name);
+				w.Write(Multiple);
+				w.Write(height);
+				w.Write(front);
+				w.Write(side);
+				w.Write(back);
+				if(IsMultiple()) {
+					WriteImage(w, Global.mama.controlVorlage.controlMultiple.pictureFront.Image);
+					WriteImage(w, Global.mama.controlVorlage.controlMultiple.pictureSide.Image);
+					WriteImage(w, Global.mama.controlVorlage.controlMultiple.pictureBack.Image);
+				} else
+					WriteImage(w, Global.mama.controlVorlage.controlSingle.pictureFront.Image);
+			} finally {
+				w.Close();
+				fs.Close();
+			} // try
 		} // Save
 
 		private void WriteImage(BinaryWriter w, Image img) {
@@ -200,7 +205,7 @@ using System.Drawing.Imaging;
 			if(!Global.currentCover.IsMultiple()) {
 				Rectangle rect = new Rectangle(rectLeft, rectTop, width, height);
 				g.DrawImage(img, rect);
-				g.DrawRectangle(new Pen(Color.LightGray), rect);
+				g.DrawRectangle(Pens.LightGray, rect);
 			} else {
 				int backWidth = (int) (Global.currentCover.back / 0.254);
 				int sideWidth = (int) (Global.currentCover.side / 0.254);
@@ -227,9 +232,9 @@ using System.Drawing.Imaging;
 				if(img != Cover.FrontImage)
 					g.DrawImage(img, rect3);
 
-				g.DrawRectangle(new Pen(Color.LightGray), rect2);
-				g.DrawRectangle(new Pen(Color.LightGray), rect1);
-				g.DrawRectangle(new Pen(Color.LightGray), rect3);
+				g.DrawRectangle(Pens.LightGray, rect2);
+				g.DrawRectangle(Pens.LightGray, rect1);
+				g.DrawRectangle(Pens.LightGray, rect3);
 			} // if
 
 			e.HasMorePages = false;

@@ -254,6 +254,9 @@ namespace DVD_Cover
 
 		public void menuPrint_Click(object sender, System.EventArgs e)
 		{
+			// With no templates there is no cover to print.
+			if(Global.currentCover == null)
+				return;
 			printDocument.DefaultPageSettings.Margins = Extras.GetMargin(new Margins());
 			Cover.CheckPrinter(printDocument);
 			if(printDialog.ShowDialog(this) == DialogResult.OK)

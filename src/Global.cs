@@ -206,6 +206,11 @@ namespace DVD_Cover
         /// <param name="next">true. If Next</param>
         public static void NextCover(bool next)
         {
+            // With no templates there is nothing to step to; the window stays as it is.
+            if (Global.alCover.Count == 0)
+            {
+                return;
+            }
             if (next)
             {
                 Global.iCover++;
@@ -274,7 +279,9 @@ namespace DVD_Cover
 
                 // The name is stored before Open, so the title shows the chosen file.
                 Global.coverName = openFileDialog1.FileName;
-                Global.currentCover.Open(Global.coverName);
+                // Open takes everything from the file and adds its template where it is missing, so
+                // it needs no current cover, which there is not while the template list is empty.
+                new Cover().Open(Global.coverName);
                 Global.UpdateTitle();
             }
         }
@@ -285,6 +292,11 @@ namespace DVD_Cover
         /// <param name="bSaveAs">if true. Open a SaveDialog before saving</param>
         public static void SaveFile(bool bSaveAs)
         {
+            // With no templates there is no cover to save.
+            if (Global.currentCover == null)
+            {
+                return;
+            }
             // A dialog is also shown for a plain Save when the cover has never had a file name.
             // Cancelling returns before anything is written or the title changes.
             if ((bSaveAs == true) || (Global.coverName == string.Empty))

@@ -53,6 +53,21 @@ namespace DVD_Cover.Tests
 			Assert.IsTrue(shown);
 			Assert.AreEqual(0, Global.alCover.Count);
 			Assert.IsTrue(form.Visible);
+			// With no templates the arrows, Speichern and Drucken do nothing, and Öffnen takes the
+			// file's template.
+			string file = Path.Combine(Path.GetTempPath(), "dvdcover-" + Guid.NewGuid().ToString("N") + ".pdvd");
+			Global.coverName = file;
+			Support.Click(form.controlVorlage, "buttonWeiter");
+			Support.Click(form.controlVorlage, "buttonVorher");
+			Support.Click(form.controlVorlage, "buttonSave");
+			Support.Click(form.controlVorlage, "buttonPrint");
+			Assert.IsNull(Global.currentCover);
+			Assert.IsFalse(File.Exists(file));
+			new Cover("DVD Slim\t183\t130\t7\t130").Save(file);
+			Support.Modal(delegate { Support.Click(form.controlVorlage, "buttonOpen"); }, "DialogForm", delegate(Form d) { Support.ChooseFile(d, file, "Open"); });
+			File.Delete(file);
+			Assert.AreEqual("DVD Slim", form.controlVorlage.labelVorlage.Text);
+			Assert.AreEqual(1, Global.alCover.Count);
 		}
 
 		[Test]
