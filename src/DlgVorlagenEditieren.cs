@@ -192,10 +192,9 @@ public class DlgVorlagenEditieren : System.Windows.Forms.Form {
     /// Returns the Tag of the first selected item, or 0 when nothing is selected. Every item's Tag
     /// must be a boxed int or the cast throws.
     /// </summary>
-    private int SelectedIndexChanged(ListView list)
+    private int GetSelectedId(ListView list)
     {
         int id = 0;
-        int index = list.SelectedIndices.Count;
         foreach (ListViewItem item in list.SelectedItems)
         {
             id = (int)item.Tag;
@@ -206,7 +205,7 @@ public class DlgVorlagenEditieren : System.Windows.Forms.Form {
 
     private void listCover_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-        int id = SelectedIndexChanged(listCover);
+        int id = GetSelectedId(listCover);
         eingabeCover.OnSelectedIndexChanged(id);
     }
 
@@ -224,7 +223,7 @@ public class DlgVorlagenEditieren : System.Windows.Forms.Form {
     /// </summary>
     private void DlgVorlagenEditieren_Closing(object sender, CancelEventArgs e)
     {
-        int id = SelectedIndexChanged(listCover);
+        int id = GetSelectedId(listCover);
         if (id > 0)
         {
             Global.SelectCover(id - 1);
