@@ -144,7 +144,7 @@ public class ControlSingle : System.Windows.Forms.UserControl {
                 byte[] dibBuffer = ms.ToArray();
                 // SizeOf of one byte is 1, so this allocates exactly the buffer length, e.g. 4096
                 // bytes for a 4096-byte DIB.
-                IntPtr bmpPtr = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf((object)dibBuffer[0]) * dibBuffer.Length);
+                IntPtr bmpPtr = System.Runtime.InteropServices.Marshal.AllocCoTaskMem(System.Runtime.InteropServices.Marshal.SizeOf(dibBuffer[0]) * dibBuffer.Length);
                 System.Runtime.InteropServices.Marshal.Copy(dibBuffer, 0, bmpPtr, dibBuffer.Length);
                 try
                 {

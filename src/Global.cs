@@ -248,8 +248,6 @@ namespace DVD_Cover
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                string file;
-                file = openFileDialog1.FileName;
                 try
                 {
                     Image image;
