@@ -48,7 +48,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Bilddateien|Bilder|Alle Dateien|*.*.
+        ///   Looks up a localized string similar to Bilddateien|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff|Alle Dateien|*.*.
         /// </summary>
         internal static string Bilddateien {
             get {
@@ -57,7 +57,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Coverdateien|*.zip|Alle Dateien|*.*.
+        ///   Looks up a localized string similar to Coverdateien|*.pdvd|Alle Dateien|*.*.
         /// </summary>
         internal static string Coverdateien {
             get {
@@ -105,7 +105,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to NeuesCover.
+        ///   Looks up a localized string similar to Neues Cover.
         /// </summary>
         internal static string NeuesCover {
             get {
@@ -123,7 +123,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Open.
+        ///   Looks up a localized string similar to Bild öffnen.
         /// </summary>
         internal static string Open {
             get {
@@ -132,7 +132,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ./Language/.
+        ///   Looks up a localized string similar to _de.
         /// </summary>
         internal static string PfadLanguage {
             get {
@@ -141,7 +141,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to save_changes.gif.
+        ///   Looks up a localized string similar to Änderungen speichern?.
         /// </summary>
         internal static string save_changes {
             get {
@@ -150,7 +150,7 @@ namespace DVD_Cover {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SaveAs.
+        ///   Looks up a localized string similar to Speichern unter.
         /// </summary>
         internal static string SaveAs {
             get {
